@@ -94,8 +94,8 @@ public class CreditCode: MonoBehaviour {
     GUI.Label (new Rect (20, 150, Screen.width, buttonHeight), "Testing: Sam Taylor");
     GUI.Label (new Rect (20, 200, Screen.width, buttonHeight), "Testing: Robin Hale");
     GUI.Label (new Rect (20, 250, Screen.width, buttonHeight), "Ice Cream Truck Sound: soundmaker101");
-    // The && short-circuits, so the Back button is drawn only in touch mode.
-    if (controlSetting == ControlSettings.TOUCH && GUI.Button (new Rect (centerRight.x - 20 - button2Width, 20 + button2Height, button2Width, button2Height),
+    // The && short-circuits, so the Back button is drawn only with the web controls.
+    if (controlSetting == ControlSettings.Web && GUI.Button (new Rect (centerRight.x - 20 - button2Width, 20 + button2Height, button2Width, button2Height),
                              "Back")) {
       Application.LoadLevel ("ARMenu");
     }

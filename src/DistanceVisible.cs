@@ -14,7 +14,7 @@ public class DistanceVisible : MonoBehaviour {
 	private float tempTime;
 	private float objectDistance;
 	
-	public DeadReplacement childScriptEnableDisable;
+	public ChildEnableDisable childScriptEnableDisable;
 	
 	public void Start() {
 		

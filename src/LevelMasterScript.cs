@@ -333,9 +333,9 @@ public class LevelMasterScript : MonoBehaviour
 				chooseRabbit ();
 			}
 		}
-		// The on-screen Next, Prev and Store buttons appear only in button control mode. Otherwise
+		// The on-screen Next, Prev and Store buttons appear only with the web controls. Otherwise
 		// tapping the arrow objects in Update does the same job.
-		if (Singleton<Manager>.Instance.controlSetting == ControlSetting.Button) {
+		if (Singleton<Manager>.Instance.controlSetting == ControlSettings.Web) {
 			if (GUI.Button(new Rect(centerLeft.x, centerMiddle.y + 50, buttonWidth, buttonHeight), "Next")) {
 				if (animalSelectionIndex <= 4) {
 					animalSelectionIndex ++;

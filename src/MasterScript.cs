@@ -179,16 +179,16 @@ public class MasterScript : MonoBehaviour {
 			redoButton.transform.position = new Vector3(Mathf.Abs(redoButton.transform.position.x), redoButton.transform.position.y
 			                                            , redoButton.transform.position.z);
 			homeButton.transform.position = new Vector3(Mathf.Abs(homeButton.transform.position.x), homeButton.transform.position.y, homeButton.transform.position.z);
-			// The IMGUI buttons are drawn only for the ARCore control setting; the other settings
-			// use the GUITexture buttons handled in Update.
-			if ((controlSetting == ControlSettings.ARCore) &&
+			// The IMGUI buttons are drawn only for the Web control setting; the Mobile setting uses
+			// the GUITexture buttons handled in Update.
+			if ((controlSetting == ControlSettings.Web) &&
 				GUI.Button(new Rect(centerMiddle.x - (buttonWidth / 2), centerMiddle.y, buttonWidth, buttonHeight), "Try Again")) {
 				Application.LoadLevel("ARLoading");
 				screenScore = "";
 				Destroy (this.GetComponent<MasterScript>());
 			}
 			
-			if ((controlSetting == ControlSettings.ARCore) &&
+			if ((controlSetting == ControlSettings.Web) &&
 				GUI.Button(new Rect(centerMiddle.x - (buttonWidth / 2), centerMiddle.y - buttonHeight - buttonPadding, buttonWidth, buttonHeight), "Menu")) {
 				Application.LoadLevel("ARMenu");
 				screenScore = "";
@@ -201,7 +201,7 @@ public class MasterScript : MonoBehaviour {
 			GUI.Label(new Rect(screenWidth/2, 0, screenWidth, screenHeight), screenScore);
 			
 
-			if ((controlSetting == ControlSettings.ARCore) && state != 3) {
+			if ((controlSetting == ControlSettings.Web) && state != 3) {
 			if (GUI.Button(new Rect(10 * screenWMultiplyer,10 * screenWMultiplyer,80 * screenWMultiplyer,40 * screenHMultiplyer), "||")) {
 				state = 3;
 				Time.timeScale = 0;
@@ -216,7 +216,7 @@ public class MasterScript : MonoBehaviour {
 				                                            , homeButton.transform.position.z);
 				playButton.transform.position = new Vector3(Mathf.Abs(playButton.transform.position.x), playButton.transform.position.y
 				                                            , playButton.transform.position.z);
-				if (controlSetting == ControlSettings.ARCore) {
+				if (controlSetting == ControlSettings.Web) {
 				if (GUI.Button(new Rect(centerMiddle2.x - (buttonWidth2 / 2), centerMiddle2.y,
 					                        buttonWidth2, buttonHeight2), "Resume")) {
 					state = 2;

@@ -263,7 +263,7 @@ public class NewControlScript : MonoBehaviour
 		this.isJumping = 0;
 		// Only the joystick for the active control setting is kept. The other is destroyed, and
 		// Update reads only from the kept one.
-		if (this.controlSetting == ControlSettings.Yes)
+		if (this.controlSetting == ControlSettings.Web)
 		{
 			this.joystickCircleWeb = GameObject.Find("ARJoysticCircleForWeb").GetComponent<JoystickCircleForWeb>();
 			if (this.joystickCircleWeb == null)
@@ -401,7 +401,6 @@ public class NewControlScript : MonoBehaviour
 			if (collision.gameObject.CompareTag("HumanSweeper"))
 			{
 				this.masterScriptScript.humanSweeperHit("150");
-				this.masterScriptScript.humanSweeperHit("150");
 			}
 			else if (collision.gameObject.CompareTag("HumanFarmer"))
 			{
@@ -493,7 +492,7 @@ public class NewControlScript : MonoBehaviour
 		{
 			this.outputForce = 0f;
 			this.outputAngleRad = 0f;
-			if (this.controlSetting == ControlSettings.Yes)
+			if (this.controlSetting == ControlSettings.Web)
 			{
 				this.outputForce = this.joystickCircleWeb.outputForce;
 				this.outputAngleRad = this.joystickCircleWeb.outputAngleRad;

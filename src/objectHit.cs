@@ -179,6 +179,7 @@ public class objectHit : MonoBehaviour {
 					myMasterScript.SendMessage("policeHit", "100");
 					// Only standing police trigger a respawn; crouching ones only award points.
 					myMasterScript.SendMessage("respawnPolice", "1");
+					myMasterScript.SendMessage("incrementPoliceCount");
 					Destroy(GetComponent<objectHit>());
 				}
 				if(CompareTag("PoliceCrouch") && collision.transform.tag.Equals("Player")) {

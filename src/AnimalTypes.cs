@@ -1,0 +1,1 @@
+public enum AnimalTypes { Lion, Wolf, Stag, Bear, Crocodile, TRex, Rabbit, Gorilla }

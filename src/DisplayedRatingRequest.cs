@@ -1,0 +1,1 @@
+public enum DisplayedRatingRequest { No, Yes }

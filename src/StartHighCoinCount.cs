@@ -1,0 +1,1 @@
+public enum StartHighCoinCount { No, Yes }

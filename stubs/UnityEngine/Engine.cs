@@ -30,7 +30,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>One frame: Start, OnBecameVisible, FixedUpdate and physics, Update, coroutines and
-		/// animations, LateUpdate, OnGUI, then the pending destroys and level load.</summary>
+		/// animations, LateUpdate, OnGUI (a pass for the host's click, if any, then the pass that is drawn),
+		/// then the pending destroys and level load.</summary>
 		public static void Frame() {
 			Time.frameCount++;
 			Time.time += Time.deltaTime;
@@ -56,9 +57,12 @@ namespace UnityEngine {
 				go.GetComponent<Animation>()?.Advance(Time.deltaTime);
 			}
 			Each("LateUpdate");
+			if (GUI.click.HasValue) {
+				Each("OnGUI");
+				GUI.click = null;
+			}
 			GUI.draws.Clear();
 			Each("OnGUI");
-			GUI.click = null;
 			Input.keysDown.Clear();
 			foreach (Object obj in pendingDestroy.ToList()) {
 				DestroyNow(obj);
@@ -115,7 +119,7 @@ namespace UnityEngine {
 			Application.loadedLevelName = "";
 			PlayerPrefs.UseFile(null);
 			Physics.gravity = new Vector3(0, -9.81f, 0);
-			Random.generator = new System.Random(0);
+			Random.InitState(0);
 		}
 
 		public static void Print(object message) {

@@ -160,7 +160,9 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		internal static System.Random generator = new System.Random(0);
+		private static System.Random generator = new System.Random(0);
+
+		public static void InitState(int seed) { generator = new System.Random(seed); }
 
 		/// <summary>An int from min up to max - 1.</summary>
 		public static int Range(int min, int max) { return generator.Next(min, max); }

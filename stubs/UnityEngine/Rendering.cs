@@ -2,7 +2,6 @@
 // along +z), Renderer, GUITexture, GUIText and the immediate-mode GUI, whose draws are recorded for
 // the host to print and whose buttons answer the host's click. Textures and fonts are blank.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 
@@ -125,8 +124,5 @@ namespace UnityEngine {
 		}
 
 		static void Draw(string kind, Rect rect, string text) { draws.Add(new GUIDraw { kind = kind, rect = rect, text = text }); }
-
-		/// <summary>The last drawn button with that text, or null.</summary>
-		public static GUIDraw FindButton(string text) { return draws.LastOrDefault(d => d.kind == "Button" && d.text == text); }
 	}
 }

@@ -25,7 +25,7 @@ public static class Host {
 	}
 
 	/// <summary>Starts afresh on the platform of the chosen controls, with PlayerPrefs kept in the file
-	/// (none: in memory), and loads ARMenu.</summary>
+	/// (none: in memory), loads ARMenu and runs its first frame.</summary>
 	public static void Start(bool webControls, string prefsFile) {
 		Engine.Reset();
 		web = webControls;
@@ -34,6 +34,7 @@ public static class Host {
 		PlayerPrefs.UseFile(prefsFile);
 		Engine.sceneBuilder = Scenes.Build;
 		Application.LoadLevel("ARMenu");
+		Engine.Frame();
 		Engine.Frame();
 	}
 
@@ -66,11 +67,7 @@ public static class Host {
 				released = holdPoint != null;
 				break;
 			case "click":
-				GUIDraw button = GUI.FindButton(string.Join(" ", words.Skip(1)));
-				if (button == null) {
-					throw new ArgumentException("no button \"" + string.Join(" ", words.Skip(1)) + "\" was drawn last frame");
-				}
-				GUI.click = button.rect.center;
+				GUI.click = ClickPoint(string.Join(" ", words.Skip(1)));
 				break;
 			case "key":
 				Input.keysDown.Add(words[1]);
@@ -96,7 +93,7 @@ public static class Host {
 				throw new ArgumentException("unknown command " + words[0]);
 			}
 		} catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException) {
-			Console.WriteLine("? " + (e is ArgumentException ? e.Message : "usage: see README.md"));
+			Engine.Print("? " + (e is ArgumentException ? e.Message : "usage: see README.md"));
 			return true;
 		}
 		Frame();
@@ -140,6 +137,20 @@ public static class Host {
 		GameObject go = Named(words[1]);
 		GUITexture picture = go.GetComponent<GUITexture>();
 		return picture != null ? picture.GetScreenRect().center : (Vector2)Camera.main.WorldToScreenPoint(go.transform.position);
+	}
+
+	/// <summary>A point on the last drawn button with that text that no button drawn before it covers,
+	/// its centre if it can.</summary>
+	static Vector2 ClickPoint(string text) {
+		int index = GUI.draws.FindLastIndex(d => d.kind == "Button" && d.text == text);
+		if (index < 0) {
+			throw new ArgumentException("no button \"" + text + "\" was drawn last frame");
+		}
+		Rect rect = GUI.draws[index].rect;
+		float[] fractions = { 0.5f, 0.25f, 0.75f, 0.1f, 0.9f };
+		return fractions.SelectMany(fx => fractions.Select(fy => new Vector2(rect.x + fx * rect.width, rect.y + fy * rect.height)))
+			.Where(point => !GUI.draws.Take(index).Any(d => d.kind == "Button" && d.rect.Contains(point)))
+			.DefaultIfEmpty(rect.center).First();
 	}
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }

@@ -170,7 +170,11 @@ public static class Host {
 				Console.WriteLine("  texture " + go.name + " at " + rect);
 			} else if (picture == null) {
 				bool drawn = go.activeInHierarchy && go.GetComponent<Renderer>()?.enabled != false;
-				Console.WriteLine("  object " + go.name + (drawn ? "" : " (not drawn)") + " [" + go.tag + "] at " + go.transform.position);
+				Animation animation = go.GetComponent<Animation>();
+				Camera camera = go.GetComponent<Camera>();
+				Console.WriteLine("  object " + go.name + (drawn ? "" : " (not drawn)") + " [" + go.tag + "] at " + go.transform.position
+					+ (camera != null ? ", near plane " + camera.nearClipPlane.ToString("0.00") : "")
+					+ (animation != null ? ", playing " + string.Join(" ", animation.Playing()) : ""));
 			}
 		}
 	}

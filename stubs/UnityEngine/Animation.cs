@@ -7,7 +7,7 @@ namespace UnityEngine {
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+	public enum QueueMode { CompleteOthers = 0 }
 
 	public class AnimationState {
 		public float speed = 1;
@@ -57,6 +57,9 @@ namespace UnityEngine {
 		public void CrossFadeQueued(string clip, float fadeLength, QueueMode queueMode) { PlayQueued(clip); }
 
 		public bool IsPlaying(string clip) { return states.TryGetValue(clip ?? "", out AnimationState state) && state.enabled; }
+
+		/// <summary>The clips playing now, for the host to print.</summary>
+		public string[] Playing() { return states.Where(s => s.Value.enabled).Select(s => s.Key).ToArray(); }
 
 		internal void Advance(float deltaTime) {
 			foreach (AnimationState state in states.Values.Where(s => s.enabled)) {

@@ -14,7 +14,6 @@ namespace UnityEngine {
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3 {
@@ -32,7 +31,6 @@ namespace UnityEngine {
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Cross(Vector3 a, Vector3 b) { return Num.Vector3.Cross(a, b); }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -99,8 +97,6 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float PI = (float)System.Math.PI;
-
 		public static float Abs(float f) { return System.Math.Abs(f); }
 		public static float Min(float a, float b) { return System.Math.Min(a, b); }
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }

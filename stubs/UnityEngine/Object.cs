@@ -53,8 +53,6 @@ namespace UnityEngine {
 			}
 			return copies[original];
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object {
@@ -74,7 +72,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy { get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
@@ -163,7 +160,6 @@ namespace UnityEngine {
 
 		public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		/// <summary>A copy with its field values, on another object.</summary>
 		internal virtual Component CloneFor(GameObject go) {
@@ -189,8 +185,8 @@ namespace UnityEngine {
 		private Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
-		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		private Vector3 localPosition;
+		private Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		public Transform parent {

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class Scenes {
 
-	/// <summary>Each animal's name in the scripts and its attack clip, which plays once a time.</summary>
+	/// <summary>Each animal's name in the scripts and its attack clip, which plays once each time it starts.</summary>
 	static readonly string[,] animals = {
 		{ "Lion", "clawsAttackCombo" }, { "Wolf", "wolf_attack" }, { "Stag", "stag_attack" }, { "Bear", "bear_attack" },
 		{ "Crocodile", "crocodile_biteLow" }, { "Trex", "trex_Attack_Tail" }, { "Rabbit", "rabbit_death" }, { "Gorilla", "gorilla_attack" }

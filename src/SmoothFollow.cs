@@ -302,7 +302,7 @@ public class SmoothFollow : MonoBehaviour {
 			currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 			
 			// Damp the height
-			currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping);
+			currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 			
 			// Convert the angle into a rotation
 			currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);

@@ -263,6 +263,8 @@ public class RoundTests {
 		Assert.Equal(1, Private(follow, "zoomIn"));
 		Engine.Trigger(Find("Wall"), Find("CameraSphere"), false);
 		Assert.Equal(1, Private(follow, "zoomOut"));
+		Do("place ARWolf(Clone) 0 10 0", "frames 1");
+		Assert.InRange(camera.position.y, 3.1f, 4f);
 	}
 
 	[Fact]

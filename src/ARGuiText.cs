@@ -7,6 +7,8 @@ public class ARGuiText : MonoBehaviour {
 	
 	public float screenWMultiplyer;
 	
+	private bool fading;
+	
 	public void Start() {
 		
 		
@@ -25,15 +27,17 @@ public class ARGuiText : MonoBehaviour {
 	public void Update () {
 		
 		
-		// Starts another fade coroutine each frame, so fades stack and speed up the longer text is
-		// visible.
-		StartCoroutine(Fade());
+		// One fade at a time: a message shown while it runs is faded by the same one.
+		if (!fading) {
+			StartCoroutine(Fade());
+		}
 		
 		
 	}
 
 	public IEnumerator Fade() {
 
+		fading = true;
 		// fade the alpha out until it reaches zero
 		while (GetComponent<GUIText>().material.color.a > 0) {
 			Color tmp = GetComponent<GUIText>().material.color;
@@ -44,12 +48,13 @@ public class ARGuiText : MonoBehaviour {
 			
 			yield return null;
 		}
+		fading = false;
 	}
 
 	public void showText(string inText) {
 		
 		Color tempColor = GetComponent<GUIText>().material.color;
-		// Resets alpha to full so the running fades start over.
+		// Resets alpha to full so the running fade starts over.
 		tempColor.a = 1;
 		GetComponent<GUIText>().material.color = tempColor;
 		

@@ -299,7 +299,7 @@ public class RoundTests {
 		Assert.Equal(90, message.fontSize);
 		Assert.True(message.material.color.a > 0.99f);
 		Do("frames 100");
-		Assert.True(message.material.color.a <= 0);
+		Assert.InRange(message.material.color.a, 0.96f, 0.98f);
 		Do("send ARCoinGuiText showText 12 coins");
 		Assert.Equal("12 coins", Find("ARCoinGuiText").GetComponent<GUIText>().text);
 		Assert.Equal(90, Find("ARCoinGuiText").GetComponent<GUIText>().fontSize);

@@ -147,9 +147,14 @@ public class MenuTests {
 		Menu();
 		Assert.True(Logged("[play games] Activate"));
 		Assert.True(Logged("[social] Authenticate"));
-		Assert.True(Logged("[social] ReportScore 0 to YOUR_LEADERBOARD_ID"));
+		Assert.False(Logged("[social] ReportScore"));
 		Assert.False(Logged("[social] ShowLeaderboardUI"));
 		Do("tap GameCenterLogo");
 		Assert.True(Logged("[social] ShowLeaderboardUI"));
+
+		Social.localUser.authenticated = true;
+		Application.LoadLevel("ARMenu");
+		Do("frames 2");
+		Assert.True(Logged("[social] ReportScore 0 to YOUR_LEADERBOARD_ID"));
 	}
 }

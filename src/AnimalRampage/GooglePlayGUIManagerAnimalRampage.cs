@@ -22,16 +22,18 @@ namespace AnimalRampage
             
             // Login
 			Social.localUser.Authenticate( ( bool success ) => {
-			} );
 
-            // Posts the stored high score right after asking to sign in, before the sign-in result
-            // is known.
+            // Posts the stored high score once signed in; a report without sign-in would fail.
+            if (!success) {
+                return;
+            }
             int currentScore = getScore();
 
             // Post Scores
-			Social.ReportScore( currentScore	, "YOUR_LEADERBOARD_ID" , ( bool success ) => {
+			Social.ReportScore( currentScore	, "YOUR_LEADERBOARD_ID" , ( bool reported ) => {
                 
                 print("+++++++++In report Score");
+			} );
 			} );
 
 			

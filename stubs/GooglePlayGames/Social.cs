@@ -1,14 +1,17 @@
 // Stand-in for the engine's Social API as the Play Games plug-in serves it: a plain stand-in for
 // sign-in and leaderboards that logs each call with what it was given and answers false, since
-// nobody is signed in here.
+// nobody is signed in here; only a test may sign the user in.
 using System;
 
 namespace UnityEngine.SocialPlatforms {
 
 	public class LocalUser {
+		/// <summary>What sign-in answers: false, unless a test sets it.</summary>
+		public bool authenticated;
+
 		public void Authenticate(Action<bool> callback) {
 			Engine.Print("[social] Authenticate");
-			callback(false);
+			callback(authenticated);
 		}
 	}
 }

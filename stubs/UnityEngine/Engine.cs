@@ -118,6 +118,7 @@ namespace UnityEngine {
 			Application.platform = RuntimePlatform.Android;
 			Application.loadedLevelName = "";
 			PlayerPrefs.UseFile(null);
+			Social.localUser.authenticated = false;
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			Random.InitState(0);
 		}

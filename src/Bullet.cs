@@ -9,7 +9,7 @@ public class Bullet : MonoBehaviour
     public float SecondsUntilDestroy = 3f;
 
     /// <summary>
-    /// startTime and SecondsUntilDestroy are set but nothing here uses them to destroy the bullet.
+    /// A bullet that hits nothing is destroyed SecondsUntilDestroy after startTime.
     /// </summary>
     private float startTime;
 
@@ -26,7 +26,10 @@ public class Bullet : MonoBehaviour
          
         // Move forward by Speed units - relative to the bullet instance
         gameObject.transform.position += Speed * gameObject.transform.forward;
-         
+
+        if (Time.time - startTime >= SecondsUntilDestroy) {
+            Destroy(gameObject);
+        }
     }
     // Collisions (used to take care of bullets when they hit walls)
     public void OnCollisionEnter(Collision collision)

@@ -165,11 +165,16 @@ public class RoundTests {
 		Vector3 start = bullet.position;
 		Do("frames 1");
 		Assert.Equal(0.4f, Vector3.Distance(start, bullet.position), 3);
+		Do("frames 140");
+		Assert.True(bullet != null);
+		Do("frames 10");
+		Assert.True(bullet == null);
 		Shoot();
 		Shoot();
 		Assert.Equal(50, Master.getHealthPoints());
 		Assert.Equal(0, Count("Bullet(Clone)"));
 		Shoot();
+		Do("hit ARWolf(Clone) ARPolice(Clone) 10");
 		while (Count("Bullet(Clone)") < 2) {
 			Do("frames 10");
 		}

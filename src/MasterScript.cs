@@ -219,6 +219,11 @@ public class MasterScript : MonoBehaviour {
 				if (controlSetting == ControlSettings.Web) {
 				if (GUI.Button(new Rect(centerMiddle2.x - (buttonWidth2 / 2), centerMiddle2.y,
 					                        buttonWidth2, buttonHeight2), "Resume")) {
+					// As the touch Resume does, the play and home buttons are hidden again.
+					playButton.transform.position = new Vector3(-1 * Mathf.Abs(playButton.transform.position.x), playButton.transform.position.y
+					                                            , playButton.transform.position.z);
+					homeButton.transform.position = new Vector3(-1 * Mathf.Abs(homeButton.transform.position.x), homeButton.transform.position.y
+					                                            , homeButton.transform.position.z);
 					state = 2;
 					Time.timeScale = 1;
 				}

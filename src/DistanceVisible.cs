@@ -50,14 +50,15 @@ public class DistanceVisible : MonoBehaviour {
 		}
 		
 		
-		if (tempTime <= Time.time) {
+		// With no player yet the children stay hidden until one is found.
+		if (player != null && tempTime <= Time.time) {
 			
 			foreach (Transform t in transform) 
 			{ 
 				
 				
 				
-				// With no player or child, the previous child's distance is reused for this one.
+				// With no child, the previous child's distance is reused for this one.
 				if (player != null && t != null) {
 				objectDistance = Vector3.Distance(player.transform.position, t.transform.position);
 				}

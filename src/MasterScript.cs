@@ -278,7 +278,7 @@ public class MasterScript : MonoBehaviour {
 	/// <summary>
 	/// Only the displayed text changes here; the stored count is kept through saveGoldCoins.
 	/// </summary>
-	public void setGoldCoinCoint (int coins) {
+	public void setGoldCoinCount (int coins) {
 		goldCoinCount = "" + coins;
 	}
 	

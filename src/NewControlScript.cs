@@ -140,7 +140,7 @@ public class NewControlScript : MonoBehaviour
 		{
 			this.goldCoins = 25000;
 		}
-		this.masterScriptScript.setGoldCoinCoint(this.goldCoins);
+		this.masterScriptScript.setGoldCoinCount(this.goldCoins);
 		this.masterScriptScript.saveGoldCoins(this.goldCoins);
 		UnityEngine.Debug.Log("++++++++++++++++++++++++++++++++++++++++++++");
 		this.canThrowPerson = 1;
@@ -429,7 +429,7 @@ public class NewControlScript : MonoBehaviour
 				this.goldCoins += 5;
 				base.GetComponent<AudioSource>().PlayOneShot(this.coinPickupSound);
 				this.saveGoldCoins(this.goldCoins);
-				this.masterScriptScript.setGoldCoinCoint(this.goldCoins);
+				this.masterScriptScript.setGoldCoinCount(this.goldCoins);
 				this.masterScriptScript.goldCoinHit("5");
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}
@@ -438,7 +438,7 @@ public class NewControlScript : MonoBehaviour
 				this.goldCoins += 10;
 				base.GetComponent<AudioSource>().PlayOneShot(this.coinPickupSound);
 				this.saveGoldCoins(this.goldCoins);
-				this.masterScriptScript.setGoldCoinCoint(this.goldCoins);
+				this.masterScriptScript.setGoldCoinCount(this.goldCoins);
 				this.masterScriptScript.goldCoinHit("10");
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}
@@ -447,7 +447,7 @@ public class NewControlScript : MonoBehaviour
 				this.goldCoins += 50;
 				base.GetComponent<AudioSource>().PlayOneShot(this.coinPickupSound);
 				this.saveGoldCoins(this.goldCoins);
-				this.masterScriptScript.setGoldCoinCoint(this.goldCoins);
+				this.masterScriptScript.setGoldCoinCount(this.goldCoins);
 				this.masterScriptScript.goldCoinHit("50");
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}

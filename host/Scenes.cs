@@ -47,7 +47,7 @@ public static class Scenes {
 	static void LevelSelect() {
 		Make("Main Camera", "MainCamera").AddComponent<Camera>();
 		Picture("HomeButton", 0, 0, 96, 96);
-		Picture("Level1", 0.3f, 0.5f, 200, 200).gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Picture("Level1", 0.3f, 0.5f, 200, 200);
 		Picture("Level2", 0.7f, 0.5f, 200, 200);
 		Make("LevelSelect").AddComponent<LevelSelectMasterScript>().menuSkin = new GUISkin();
 	}

@@ -121,7 +121,7 @@ public class Gun : MonoBehaviour {
                 myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation, 2.0f);
 				
                 // Clone the Bullet
-                GameObject newBullet = (GameObject) Instantiate(this.Bullet, myTransform.position, myTransform.rotation);
+                Instantiate(this.Bullet, myTransform.position, myTransform.rotation);
 				
                 //Play sound
                 GetComponent<AudioSource>().PlayOneShot(EnemyHitSound);

@@ -42,7 +42,7 @@ public class LevelSelectMasterScript : MonoBehaviour
 		screenHMultiplyer = Screen.height / scrnHeight;
 		
 		//find main menu buttons for scaling and positioning.
-		homeButton= (GameObject)GameObject.Find("HomeButton");
+		homeButton= GameObject.Find("HomeButton");
 		//set the width for pressing the button.
 		Rect tmpRect = homeButton.GetComponent<GUITexture>().pixelInset;
 		tmpRect.width = homeButton.GetComponent<GUITexture>().pixelInset.width * screenWMultiplyer;
@@ -171,10 +171,6 @@ public class LevelSelectMasterScript : MonoBehaviour
 		button2Height = 40 * screenHMultiplyer;
 		border2Padding = 100 * screenWMultiplyer;
 
-
-		Vector3 screenPos = Camera.main.ScreenToWorldPoint(new Vector3(level1Button.transform.position.x, level1Button.transform.position.y, (Camera.main.nearClipPlane + 6)));
-		Vector3 screenPoint = Camera.main.WorldToScreenPoint(level1Button.GetComponent<Rigidbody>().position);
-		Vector3 screenPoint2 = Camera.main.WorldToScreenPoint(level1Button.GetComponent<Rigidbody>().position);
 
 		// GUI coordinates start at the top left while viewport positions start at the bottom left,
 		// so the label lands at the mirrored height, offset by a third of the texture width.

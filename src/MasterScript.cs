@@ -792,36 +792,26 @@ public class MasterScript : MonoBehaviour {
 			
 			//If AR-View, Spawn player in location
 				Vector3 playerPosition = GameObject.FindWithTag("PlayerSpawn").transform.position;	
-				Vector3 position = playerPosition;
 			
 				Quaternion rotation = Quaternion.identity;
-				GameObject go_player = null;
 				// When no branch matches, nothing is spawned and MAIN_PLAYER keeps its previous
 				// value, so respawnPolice below would measure distances from that object.
 				if (animalSelection == AnimalTypes.Lion) {
-					go_player = Instantiate(lion, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(lion, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Wolf) {
-					go_player = Instantiate(wolf, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(wolf, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Stag) {
-					go_player = Instantiate(stag, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(stag, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Bear) {
-					go_player = Instantiate(bear, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(bear, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Crocodile) {
-					go_player = Instantiate(crocodile, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(crocodile, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.TRex) {
-					go_player = Instantiate(trex, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(trex, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Rabbit) {
-					go_player = Instantiate(rabbit, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(rabbit, playerPosition, rotation) as GameObject;
 				} else if (animalSelection == AnimalTypes.Gorilla) {
-					go_player = Instantiate(gorilla, position, rotation) as GameObject;
-					MAIN_PLAYER = go_player;
+					MAIN_PLAYER = Instantiate(gorilla, playerPosition, rotation) as GameObject;
 				}
 				
 				// Must come after the player spawn, because choosing the police spawn point reads

@@ -357,8 +357,7 @@ public class NewControlScript : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		GameObject gameObject = other.gameObject;
-		if (gameObject.tag.Equals("SerenityWater"))
+		if (other.gameObject.tag.Equals("SerenityWater"))
 		{
 			this.saveSerenityAchievement();
 		}

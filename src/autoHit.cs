@@ -75,10 +75,6 @@ public class autoHit : MonoBehaviour {
 			// Only player hits over 5 units per second score; slower ones just send hitHarder.
 			if (collision.rigidbody.velocity.magnitude > 5){
 					
-				Transform goldCoinInstance = goldCoin.transform;
-		        
-		        
-		        
 		        // Range(1,100) with ints returns 1 to 99, so the coin rolls below are out of 99
 		        // values.
 		        rangeNum = UnityEngine.Random.Range(1,100);

@@ -26,8 +26,7 @@ public class objectHit : MonoBehaviour {
 		
 		
 		if ( ! GetComponent<AudioSource>().isPlaying ){
-			AudioSource a = GetComponent<AudioSource>();
-			a.Play();
+			GetComponent<AudioSource>().Play();
 		}
 
 		

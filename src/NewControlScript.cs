@@ -339,12 +339,12 @@ public class NewControlScript : MonoBehaviour
 		dst.position = src.position;
 		dst.rotation = src.rotation;
 		dst.gameObject.active = src.gameObject.active;
-		foreach (Transform transform in dst)
+		foreach (Transform child in dst)
 		{
-			Transform transform2 = src.Find(transform.name);
-			if (transform2 != null)
+			Transform srcChild = src.Find(child.name);
+			if (srcChild != null)
 			{
-				NewControlScript.CopyTransformsRecurse(transform2, transform);
+				NewControlScript.CopyTransformsRecurse(srcChild, child);
 			}
 		}
 	}
@@ -369,18 +369,18 @@ public class NewControlScript : MonoBehaviour
 		this.isJumping = 0;
 		if (!collision.gameObject.CompareTag("Untagged"))
 		{
-			GameObject gameObject = collision.gameObject;
+			GameObject other = collision.gameObject;
 			base.GetComponent<Animation>().wrapMode = WrapMode.Once;
 			base.GetComponent<Animation>()[this.attackAnimation].speed = this.attackAnimationSpeed;
-			if (gameObject.tag.Equals("crane") || gameObject.tag.Equals("WaterTower") || gameObject.tag.Equals("IceScreamTruck"))
+			if (other.tag.Equals("crane") || other.tag.Equals("WaterTower") || other.tag.Equals("IceScreamTruck"))
 			{
-				gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+				other.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 			}
-			else if (gameObject.tag.Equals("BigFence"))
+			else if (other.tag.Equals("BigFence"))
 			{
-				gameObject.GetComponent<Rigidbody>().freezeRotation = false;
+				other.GetComponent<Rigidbody>().freezeRotation = false;
 			}
-			if (gameObject.tag.Equals("HumanSweeper") || gameObject.tag.Equals("HumanFarmer") || gameObject.tag.Equals("FastRunner") || gameObject.tag.Equals("HumanWorker") || gameObject.tag.Equals("FemaleRunner") || gameObject.tag.Equals("Police2") || gameObject.tag.Equals("PoliceCrouch") || gameObject.tag.Equals("Dancer"))
+			if (other.tag.Equals("HumanSweeper") || other.tag.Equals("HumanFarmer") || other.tag.Equals("FastRunner") || other.tag.Equals("HumanWorker") || other.tag.Equals("FemaleRunner") || other.tag.Equals("Police2") || other.tag.Equals("PoliceCrouch") || other.tag.Equals("Dancer"))
 			{
 				this.audio = base.GetComponent<AudioSource>();
 				// Pitch falls between 0.5 and 2.5. It stays set for later sounds on this source.
@@ -395,8 +395,8 @@ public class NewControlScript : MonoBehaviour
 			}
 			// Pushes the struck body along its own velocity, so a resting body gets no push. Speed
 			// is the value from the last Update. Every tagged object hit must have a Rigidbody.
-			Vector3 force = gameObject.GetComponent<Rigidbody>().velocity.normalized * this.explosionStrength * this.speed;
-			gameObject.GetComponent<Rigidbody>().AddForce(force, ForceMode.Acceleration);
+			Vector3 force = other.GetComponent<Rigidbody>().velocity.normalized * this.explosionStrength * this.speed;
+			other.GetComponent<Rigidbody>().AddForce(force, ForceMode.Acceleration);
 			if (collision.gameObject.CompareTag("HumanSweeper"))
 			{
 				this.masterScriptScript.humanSweeperHit("150");
@@ -453,7 +453,7 @@ public class NewControlScript : MonoBehaviour
 			else if (collision.gameObject.CompareTag("Bullet"))
 			{
 				// Each bullet removes 25 health points.
-				this.masterScriptScript.decrementHealthPoints(0x19);
+				this.masterScriptScript.decrementHealthPoints(25);
 				// The alive flag makes the death sequence run once, even if more bullets land
 				// after health reaches zero.
 				if (this.alive == 1 && this.masterScriptScript.healthPoints <= 0)

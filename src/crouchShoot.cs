@@ -50,7 +50,7 @@ public class crouchShoot : MonoBehaviour {
 
     private void Awake() {
         
-        // Disabled until visible; standUp is never called from the shown code.
+        // Disabled until visible; nothing calls standUp.
         enabled = false;
         myTransform = transform;
     }

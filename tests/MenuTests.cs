@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>The menu (jobs 1 to 6) and the rules of the carousel, the unlock and the rating request.</summary>
+/// <summary>The menu and the rules of the carousel, the unlock and the rating request.</summary>
 public class MenuTests {
 
 	static bool Shown(string name) { return Find(name).GetComponent<Renderer>().enabled; }

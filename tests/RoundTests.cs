@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>A round (jobs 10 to 24) and the rules that scoring, burning, dying and pausing rest on.</summary>
+/// <summary>A round and the rules that scoring, burning, dying and pausing rest on.</summary>
 public class RoundTests {
 
 	static float Distance(string a, string b) { return Vector3.Distance(Find(a).transform.position, Find(b).transform.position); }

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Credits, level select and loading (jobs 7 to 9).</summary>
+/// <summary>Credits, level select and loading.</summary>
 public class ScreenTests {
 
 	[Fact]

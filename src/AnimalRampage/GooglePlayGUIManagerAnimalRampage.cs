@@ -23,17 +23,17 @@ namespace AnimalRampage
             // Login
 			Social.localUser.Authenticate( ( bool success ) => {
 
-            // Posts the stored high score once signed in; a report without sign-in would fail.
-            if (!success) {
-                return;
-            }
-            int currentScore = getScore();
+				// Posts the stored high score once signed in; a report without sign-in would fail.
+				if (!success) {
+					return;
+				}
+				int currentScore = getScore();
 
-            // Post Scores
-			Social.ReportScore( currentScore	, "YOUR_LEADERBOARD_ID" , ( bool reported ) => {
-                
-                print("+++++++++In report Score");
-			} );
+				// Post Scores
+				Social.ReportScore( currentScore	, "YOUR_LEADERBOARD_ID" , ( bool reported ) => {
+					
+					print("+++++++++In report Score");
+				} );
 			} );
 
 			
